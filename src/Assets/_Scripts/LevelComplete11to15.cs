@@ -1,0 +1,84 @@
+using UnityEngine;
+using System.Collections;
+using UnityEngine.SceneManagement;
+
+public class LevelComplete11to15 : MonoBehaviour {
+
+
+   public GameObject MissionCompleteScreen;
+
+
+
+    void Start()
+    {
+
+    }
+
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    void OnTriggerEnter(Collider col)
+    {
+        if (col.GetComponent<Collider>().tag == "car")
+        {
+            if (PlayerPrefs.GetInt("Level11") == 0)
+            {
+                PlayerPrefs.SetInt("Level11", 1);
+            }
+            else if (PlayerPrefs.GetInt("Level12") == 0)
+            {
+                PlayerPrefs.SetInt("Level12", 1);
+            }
+            else if (PlayerPrefs.GetInt("Level13") == 0)
+            {
+                PlayerPrefs.SetInt("Level13", 1);
+            }
+            else if (PlayerPrefs.GetInt("Level14") == 0)
+            {
+                PlayerPrefs.SetInt("Level14", 1);
+            }
+            else if (PlayerPrefs.GetInt("Level15") == 0)
+            {
+                PlayerPrefs.SetInt("Level15", 1);
+            }
+            StartCoroutine(WaitForIt(3.0f));
+            MissionCompleteScreen.SetActive(true);
+            _Pause();
+        }
+    }
+
+    IEnumerator WaitForIt(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+    }
+    public void MenuScene()
+    {
+
+        StartCoroutine("Home");
+    }
+
+    public void LevelSelect()
+    {
+        StartCoroutine("LevelSelection");
+    }
+
+    IEnumerator Home()
+    {
+        AsyncOperation asyn = SceneManager.LoadSceneAsync("Menu");
+        yield return asyn;
+    }
+
+    IEnumerator LevelSelection()
+    {
+        AsyncOperation asyn = SceneManager.LoadSceneAsync("EpisodeSelection");
+        yield return asyn;
+    }
+    public void _Pause()
+    {
+        Time.timeScale = 0.0f;
+        PlayerPrefs.SetInt("pausemenu", 1);
+    }
+}

@@ -1,0 +1,152 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+public class Level1 : MonoBehaviour {
+
+    public GameObject MissionCompleteScreen;
+    public AudioClip CountDownTimerGo;
+    public GameObject countDownTimer1, countDownTimer2, countDownTimer3;
+    public GameObject solider1, solider2, solider3, solider4, solider5,solider6,solider7;
+    public GameObject rocketsolider1, rocketsolider2, rocketsolider3;
+    private float time = 3f;
+    public GameObject backupSoundEffect,enemyTropsCommingSoundEffect;
+
+    void Start()
+    {
+        AudioSource.PlayClipAtPoint(CountDownTimerGo, transform.position);
+        KillCount.kill = 0;
+        StartCoroutine(WaitForIt(4.0f));
+    }
+	
+	// Update is called once per frame
+	void Update()
+    {
+        if (time > 0)
+            time -= Time.deltaTime;
+        if (time <= 3f)
+            countDownTimer3.SetActive(true);
+        if (time <= 2f)
+        {
+            countDownTimer3.SetActive(false);
+            countDownTimer2.SetActive(true);
+        }
+        if (time <= 1f)
+        {
+            countDownTimer2.SetActive(false);
+            countDownTimer1.SetActive(true);
+        }
+        if (time <= 0f)
+        {
+            countDownTimer1.SetActive(false);
+        }
+        
+        EnemyTropsCommingSoundEffect();
+        CallBackUpSoundEffect();
+    }
+
+    void EnemyTropsCommingSoundEffect()
+    {
+        if (solider1.activeInHierarchy == true)
+        {
+            enemyTropsCommingSoundEffect.SetActive(true);
+        }
+    }
+
+    void CallBackUpSoundEffect()
+    {
+        if (solider4.activeInHierarchy == true)
+        {
+            backupSoundEffect.SetActive(true);
+            StartCoroutine(WaitCallBackUpSoundEffect(7.0f));
+        }
+    }
+
+    IEnumerator WaitCallBackUpSoundEffect(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        backupSoundEffect.SetActive(false);
+    }
+
+    IEnumerator WaitForIt(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        StartCoroutine(SoilderActive(10.0f));
+    }
+    #region SoilderActive
+    IEnumerator SoilderActive(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider1.SetActive(true);
+        StartCoroutine(Soilder2Active(4.0f));
+    }
+
+    IEnumerator Soilder2Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider2.SetActive(true);
+        StartCoroutine(RocketSoilder1Active(2.0f));
+    }
+    IEnumerator RocketSoilder1Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        rocketsolider1.SetActive(true);
+        StartCoroutine(Soilder3Active(0.0f));
+    }
+    IEnumerator Soilder3Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider3.SetActive(true);
+        StartCoroutine(Soilder4Active(4.0f));
+    }
+
+    IEnumerator Soilder4Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider4.SetActive(true);
+        StartCoroutine(Soilder5Active(0.0f));
+    }
+    
+    IEnumerator Soilder5Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider5.SetActive(true);
+        StartCoroutine(RocketSoilder2Active(3.0f));
+    }
+
+    IEnumerator RocketSoilder2Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        rocketsolider2.SetActive(true);
+        StartCoroutine(Soilder6Active(10.0f));
+    }
+
+    IEnumerator Soilder6Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider6.SetActive(true);
+        StartCoroutine(RocketSoilder3Active(2.0f));
+    }
+    IEnumerator RocketSoilder3Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        rocketsolider3.SetActive(true);
+        StartCoroutine(Soilder7Active(8.0f));
+    }
+
+    IEnumerator Soilder7Active(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        solider7.SetActive(true);
+    }
+    #endregion
+    #region MissionCompleteScreenActive
+    IEnumerator MissionCompleteScreenActive(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        MissionCompleteScreen.SetActive(true);
+    }
+    #endregion
+}
