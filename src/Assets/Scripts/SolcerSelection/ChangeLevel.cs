@@ -31,7 +31,7 @@ public class ChangeLevel : MonoBehaviour {
             btnarrowNext.interactable = true;
             btnarrowBack.interactable = false;
         }
-        if (level2.activeInHierarchy||level3.activeInHierarchy||level4.activeInHierarchy||level5.activeInHierarchy||level6.activeInHierarchy||level7.activeInHierarchy||level8.activeInHierarchy|| level8.activeInHierarchy|| level10.activeInHierarchy)
+        if (level2.activeInHierarchy||level3.activeInHierarchy||level4.activeInHierarchy||level5.activeInHierarchy||level6.activeInHierarchy||level7.activeInHierarchy||level8.activeInHierarchy|| level9.activeInHierarchy|| level10.activeInHierarchy)
         {
             btnarrowNext.interactable = true;
             btnarrowBack.interactable = true;
