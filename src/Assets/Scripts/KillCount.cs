@@ -1,0 +1,5 @@
+public class KillCount {
+
+    public static int kill;
+    public static int score;
+}
