@@ -44,9 +44,12 @@ namespace UnityEngine
             foreach (Routine routine in due.OrderBy(r => r.at).ToList())
             {
                 if (!routines.Contains(routine)) continue;
-                if (routine.action != null) routines.Remove(routine);
-                routine.action?.Invoke();
-                if (routine.body != null && !Step(routine)) routines.Remove(routine);
+                if (routine.action != null)
+                {
+                    routines.Remove(routine);
+                    routine.action();
+                }
+                else if (!Step(routine)) routines.Remove(routine);
             }
             SceneManager.LoadPending();
         }
