@@ -24,12 +24,21 @@ public class GameplayTests
         KillCount.kill = 5;
         var script = Host.Add(level, "Level");
         Host.Wire(script);
+        ActiveFrames frames = script.backupSoundEffect.AddComponent<ActiveFrames>();
         Host.Run(120);
         Assert.Equal(0, KillCount.kill);
         Assert.False(script.countDownTimer1.activeSelf || script.countDownTimer2.activeSelf || script.countDownTimer3.activeSelf);
+        Assert.Equal(28, frames.count); // the backup sound plays 7 s, once
         // rocketsolider4 of Level5 to Level10 is declared and never scheduled.
         var enemies = level.GetFields().Where(f => Regex.IsMatch(f.Name, @"^(solider|rocketsolider|enemyCar|enemyMovingCar|enemyTank)\d+$") && f.Name != "rocketsolider4");
         Assert.All(enemies, f => Assert.True(((GameObject)f.GetValue(script)).activeSelf, f.Name));
+    }
+
+    // Counts the frames in which its object is active when Update runs: the frames a sound on it plays.
+    class ActiveFrames : MonoBehaviour
+    {
+        public int count;
+        void Update() => count++;
     }
 
     [Fact]

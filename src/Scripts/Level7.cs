@@ -38,6 +38,7 @@ public GameObject enemyMovingCar1;
 public GameObject enemyMovingCar2;
 public GameObject enemyMovingCar3;
 public GameObject backupSoundEffect;
+bool backupSoundCalled;
 public GameObject enemyTropsCommingSoundEffect;
 
 
@@ -90,8 +91,9 @@ public GameObject enemyTropsCommingSoundEffect;
 	
 	void CallBackUpSoundEffect(){
 		
-		if(solider10.activeInHierarchy==true){
+		if(solider10.activeInHierarchy==true && !backupSoundCalled){
 			backupSoundEffect.SetActive(true);
+			backupSoundCalled = true;
 			StartCoroutine (WaitCallBackUpSoundEffect (7f));
 		}
 	}

@@ -41,6 +41,7 @@ public class Level8 : MonoBehaviour {
 	public GameObject enemyMovingCar2;
 	public GameObject enemyTank1;
 	public GameObject backupSoundEffect;
+	bool backupSoundCalled;
 	public GameObject enemyTropsCommingSoundEffect;
 	
 	
@@ -91,8 +92,9 @@ public class Level8 : MonoBehaviour {
 	
 	void CallBackUpSoundEffect(){
 		
-		if(solider10.activeInHierarchy==true){
+		if(solider10.activeInHierarchy==true && !backupSoundCalled){
 			backupSoundEffect.SetActive(true);
+			backupSoundCalled = true;
 			StartCoroutine (WaitCallBackUpSoundEffect (7f));
 		}
 	}

@@ -36,6 +36,7 @@ public class Level9 : MonoBehaviour {
     public GameObject enemyMovingCar1;
     public GameObject enemyMovingCar2;
     public GameObject backupSoundEffect;
+    bool backupSoundCalled;
     public GameObject enemyTropsCommingSoundEffect;
 
     float time = 3.0f;
@@ -82,9 +83,10 @@ public class Level9 : MonoBehaviour {
     }
     void CallBackUpSoundEffect()
     {
-        if (solider10.activeInHierarchy)
+        if (solider10.activeInHierarchy && !backupSoundCalled)
         {
             backupSoundEffect.SetActive(true);
+            backupSoundCalled = true;
             StartCoroutine(WaitCallBackUpSoundEffect(7.0f));
         }
     }

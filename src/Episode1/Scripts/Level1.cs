@@ -13,6 +13,7 @@ public class Level1 : MonoBehaviour {
     public GameObject rocketsolider1, rocketsolider2, rocketsolider3;
     private float time = 3f;
     public GameObject backupSoundEffect,enemyTropsCommingSoundEffect;
+    bool backupSoundCalled;
 
     void Start()
     {
@@ -57,9 +58,10 @@ public class Level1 : MonoBehaviour {
 
     void CallBackUpSoundEffect()
     {
-        if (solider4.activeInHierarchy == true)
+        if (solider4.activeInHierarchy == true && !backupSoundCalled)
         {
             backupSoundEffect.SetActive(true);
+            backupSoundCalled = true;
             StartCoroutine(WaitCallBackUpSoundEffect(7.0f));
         }
     }

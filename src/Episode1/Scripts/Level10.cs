@@ -14,6 +14,7 @@ public class Level10 : MonoBehaviour {
     public GameObject enemyCar1, enemyCar2, enemyMovingCar1, enemyMovingCar2, enemyMovingCar3,enemyTank1;
     private float time = 3f;
     public GameObject backupSoundEffect, enemyTropsCommingSoundEffect;
+    bool backupSoundCalled;
 
     void Start()
     {
@@ -60,9 +61,10 @@ public class Level10 : MonoBehaviour {
 
     void CallBackUpSoundEffect()
     {
-        if (solider10.activeInHierarchy == true)
+        if (solider10.activeInHierarchy == true && !backupSoundCalled)
         {
             backupSoundEffect.SetActive(true);
+            backupSoundCalled = true;
             StartCoroutine(WaitCallBackUpSoundEffect(7.0f));
         }
     }

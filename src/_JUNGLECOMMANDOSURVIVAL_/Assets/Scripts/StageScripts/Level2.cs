@@ -23,6 +23,7 @@ public class Level2 : MonoBehaviour
     public GameObject rocketsolider3;
 	public GameObject enemyCar1;
     public GameObject backupSoundEffect;
+    bool backupSoundCalled;
     public GameObject enemyTropsCommingSoundEffect;
 	private float time = 3.0f;
     // Use this for initialization
@@ -73,8 +74,9 @@ public class Level2 : MonoBehaviour
         }
     }
     void CallBackUpSoundEffect(){
-        if (solider7.activeInHierarchy) {
+        if (solider7.activeInHierarchy && !backupSoundCalled) {
             backupSoundEffect.SetActive (true);
+            backupSoundCalled = true;
             StartCoroutine(WaitCallBackUpSoundEffect(7f));
         }
     }

@@ -24,6 +24,7 @@ public class Level3 : MonoBehaviour
 	public GameObject enemyCar1;
 	public GameObject enemyCar2;
     public GameObject backupSoundEffect;
+    bool backupSoundCalled;
     public GameObject enemyTropsCommingSoundEffect;
 	private float time = 3.0f;
     // Use this for initialization
@@ -73,8 +74,9 @@ public class Level3 : MonoBehaviour
         }
     }
     void CallBackUpSoundEffect(){
-        if (solider7.activeInHierarchy) {
+        if (solider7.activeInHierarchy && !backupSoundCalled) {
             backupSoundEffect.SetActive (true);
+            backupSoundCalled = true;
             StartCoroutine(WaitCallBackUpSoundEffect(7f));
         }
     }

@@ -26,6 +26,7 @@ public class Level4 : MonoBehaviour
 	public GameObject enemyCar2;
 	public GameObject enemyCar3;
     public GameObject backupSoundEffect;
+    bool backupSoundCalled;
     public GameObject enemyTropsCommingSoundEffect;
 	private float time = 3.0f;
     // Use this for initialization
@@ -75,8 +76,9 @@ public class Level4 : MonoBehaviour
         }
     }
     void CallBackUpSoundEffect(){
-        if (solider8.activeInHierarchy) {
+        if (solider8.activeInHierarchy && !backupSoundCalled) {
             backupSoundEffect.SetActive (true);
+            backupSoundCalled = true;
             StartCoroutine(WaitCallBackUpSoundEffect(7f));
         }
     }

@@ -31,6 +31,7 @@ public class Level5 : MonoBehaviour
 	public GameObject enemyCar2;
     public GameObject enemyMovingCar1;
     public GameObject backupSoundEffect;
+    bool backupSoundCalled;
     public GameObject enemyTropsCommingSoundEffect;
 	private float time = 3.0f;
     // Use this for initialization
@@ -81,8 +82,9 @@ public class Level5 : MonoBehaviour
         }
     }
     void CallBackUpSoundEffect(){
-        if (solider10.activeInHierarchy) {
+        if (solider10.activeInHierarchy && !backupSoundCalled) {
             backupSoundEffect.SetActive (true);
+            backupSoundCalled = true;
             StartCoroutine(WaitCallBackUpSoundEffect(7f));
         }
     }
