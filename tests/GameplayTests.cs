@@ -102,10 +102,11 @@ public class GameplayTests
         Host.Run(12.25f);
         Assert.True(gun.firingbutton.interactable);
         Host.Run(0.25f);
-        gun.Firingdown();
         Assert.Equal(51, gun.gunMagzine);
         Assert.False(gun.firingbutton.interactable);
         Host.Run(2.75f);
+        gun.Firingdown();
+        Assert.Equal(51, gun.gunMagzine); // held through the reload, it fires nothing
         Assert.False(gun.firingbutton.interactable);
         Host.Run(0.25f);
         Assert.Equal((0, true), (gun.gunMagzine, gun.firingbutton.interactable));

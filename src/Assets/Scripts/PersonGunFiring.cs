@@ -26,7 +26,7 @@ public class PersonGunFiring : MonoBehaviour
 	
 	// Update is called once per frame
 	void Update () { 
-        if (gunFiring)
+        if (gunFiring && firingbutton.interactable)
         {
             GunFire();
         }
