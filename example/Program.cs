@@ -41,7 +41,7 @@ static class Program
 
         Console.WriteLine("Pressing Play");
         menu.Play();
-        Run(0.5f);
+        Run(3.5f);
         Console.WriteLine("Open level buttons: " + string.Join(", ", Enumerable.Range(1, 10)
             .Where(i => GameObject.Find("level" + i).GetComponent<Button>().interactable)));
 

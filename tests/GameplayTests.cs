@@ -245,6 +245,7 @@ public class GameplayTests
         LevelComplete11to15 complete = Host.Add<LevelComplete11to15>("LevelComplete");
         Host.Wire(complete);
         Host.Trigger(complete, Host.Tagged("car"));
+        Host.Run(3);
         Assert.True(complete.MissionCompleteScreen.activeSelf);
         Assert.Equal((0f, 1), (Time.timeScale, PlayerPrefs.GetInt("pausemenu")));
         Host.Trigger(complete, Host.Tagged("car"));

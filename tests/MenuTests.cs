@@ -40,7 +40,7 @@ public class MenuTests
         Host.Fresh();
         Time.timeScale = 0;
         PlayerPrefs.SetInt("pausemenu", 1);
-        Assert.True(Press(menu => menu.Play(), 0.25f, "EpisodeSelection") > 0);
+        Assert.Equal(1, Press(menu => menu.Play(), 3, "EpisodeSelection"));
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(0, PlayerPrefs.GetInt("pausemenu"));
         Assert.Equal(0, Press(menu => menu.Setting_Button(), 0.25f, "SoundSetting"));

@@ -45,14 +45,14 @@ public class LevelComplete11to15 : MonoBehaviour {
                 PlayerPrefs.SetInt("Level15", 1);
             }
             StartCoroutine(WaitForIt(3.0f));
-            MissionCompleteScreen.SetActive(true);
-            _Pause();
         }
     }
 
     IEnumerator WaitForIt(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
+        MissionCompleteScreen.SetActive(true);
+        _Pause();
     }
     public void MenuScene()
     {

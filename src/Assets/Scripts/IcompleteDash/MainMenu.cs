@@ -72,6 +72,7 @@ public class MainMenu : MonoBehaviour
 
     IEnumerator play(float waitTime)
     {
+        yield return new WaitForSeconds(waitTime);
 		AsyncOperation asyn = SceneManager.LoadSceneAsync("EpisodeSelection");
         yield return asyn;
     }
