@@ -47,7 +47,7 @@ public class Level9 : MonoBehaviour {
         KillCount.kill = 0;
         StartCoroutine(WaitForIt(4f));
         StartCoroutine(EnemyMovingCar1(78.0f));
-        StartCoroutine(EnemyMovingCar3(93.0f));
+        StartCoroutine(EnemyMovingCar2(93.0f));
     }
 
     // Update is called once per frame
@@ -242,7 +242,7 @@ public class Level9 : MonoBehaviour {
         yield return new WaitForSeconds(waitTime);
         enemyMovingCar1.SetActive(true);
     }
-    IEnumerator EnemyMovingCar3(float waitTime)
+    IEnumerator EnemyMovingCar2(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         enemyMovingCar2.SetActive(true);
