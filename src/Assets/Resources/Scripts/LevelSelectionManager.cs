@@ -247,7 +247,7 @@ public class LevelSelectionManager : MonoBehaviour
 
     public void Back()
     {
-        float a = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
         StartCoroutine(Back(4.0f));
     }
 
@@ -270,7 +270,7 @@ public class LevelSelectionManager : MonoBehaviour
     public void level_start(int a)
     {
         PlayerPrefs.SetInt("Levelnumber", a);
-        float delay = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
         StartCoroutine(level_start(4.0f));
     }
 

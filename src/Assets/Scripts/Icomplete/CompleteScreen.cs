@@ -17,7 +17,7 @@ public class CompleteScreen : MonoBehaviour {
 
 	public void _Restart(){
 
-    float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+    GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
 
 
         StartCoroutine(LoadingRestart(3));
@@ -30,7 +30,7 @@ public class CompleteScreen : MonoBehaviour {
     }
     public void Menu(){
 
-		float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+		GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
 
         StartCoroutine(LoadingMenu(3));
 
@@ -46,7 +46,7 @@ public class CompleteScreen : MonoBehaviour {
     public void SelectLevel()
     {
 
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
 
         StartCoroutine(LoadingSelectLevel(3));
 

@@ -27,7 +27,7 @@ public class GameOver : MonoBehaviour
     public void _Restart()
     {
 
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
 
 
         StartCoroutine(LoadingRestart(3));
@@ -44,7 +44,7 @@ public class GameOver : MonoBehaviour
     public void Menu()
     {
 
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
 
         StartCoroutine(LoadingMenu(3));
     }
@@ -59,7 +59,7 @@ public class GameOver : MonoBehaviour
     public void SelectLevel()
     {
 
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
 
         StartCoroutine(LoadingSelectLevel(3));
     }

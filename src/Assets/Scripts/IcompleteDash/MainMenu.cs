@@ -50,7 +50,7 @@ public class MainMenu : MonoBehaviour
     public void Play()
     {
 
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
         StartCoroutine(play(3));
 
     }
@@ -58,7 +58,7 @@ public class MainMenu : MonoBehaviour
     public void Back()
     {
 
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
         StartCoroutine(Back(3));
 
     }
@@ -90,7 +90,7 @@ public class MainMenu : MonoBehaviour
 
     public void SelectSoilder()
     {
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
         StartCoroutine(WaitSelectSoilder(3));
 
     }

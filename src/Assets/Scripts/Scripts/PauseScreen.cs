@@ -33,7 +33,7 @@ public class PauseScreen : MonoBehaviour
     public void _Restart()
     {
         Time.timeScale = 1;
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
 
 
         StartCoroutine(LoadingRestart(3));
@@ -48,7 +48,7 @@ public class PauseScreen : MonoBehaviour
     public void SelectLevel()
     {
         Time.timeScale = 1;
-        float fadeTime = GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
+        GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
 
         StartCoroutine(LoadingSelectLevel(3));
 
