@@ -67,14 +67,12 @@ public class LevelComplete11to15 : MonoBehaviour {
 
     IEnumerator Home()
     {
-        AsyncOperation asyn = SceneManager.LoadSceneAsync("Menu");
-        yield return asyn;
+        yield return SceneManager.LoadSceneAsync("Menu");
     }
 
     IEnumerator LevelSelection()
     {
-        AsyncOperation asyn = SceneManager.LoadSceneAsync("EpisodeSelection");
-        yield return asyn;
+        yield return SceneManager.LoadSceneAsync("EpisodeSelection");
     }
     public void _Pause()
     {

@@ -259,12 +259,12 @@ public class LevelSelectionManager : MonoBehaviour
 
     IEnumerator Playlevel1()
     {
-        AsyncOperation asyn = SceneManager.LoadSceneAsync("Episode1"); yield return asyn;
+        yield return SceneManager.LoadSceneAsync("Episode1");
     }
 
     IEnumerator Main_menu()
     {
-        AsyncOperation asyn = SceneManager.LoadSceneAsync("Menu"); yield return asyn;
+        yield return SceneManager.LoadSceneAsync("Menu");
     }
 
     public void level_start(int a)

@@ -73,8 +73,7 @@ public class MainMenu : MonoBehaviour
     IEnumerator play(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
-		AsyncOperation asyn = SceneManager.LoadSceneAsync("EpisodeSelection");
-        yield return asyn;
+		yield return SceneManager.LoadSceneAsync("EpisodeSelection");
     }
 
     public void Game_Quit()
