@@ -267,9 +267,9 @@ public class LevelSelectionManager : MonoBehaviour
         yield return SceneManager.LoadSceneAsync("Menu");
     }
 
-    public void level_start(int a)
+    public void level_start(int levelnumber)
     {
-        PlayerPrefs.SetInt("Levelnumber", a);
+        PlayerPrefs.SetInt("Levelnumber", levelnumber);
         GameObject.Find("Fade").GetComponent<fadeing>().beginfade(1);
         StartCoroutine(level_start(4.0f));
     }
