@@ -34,10 +34,10 @@ public class PersonGunFiring : MonoBehaviour
 	}
 
     public void GunFire(){
-        Rigidbody instantiatedProjectile = Instantiate(BulletPrefab, barrelEnd.position, barrelEnd.rotation)as Rigidbody;
+        Rigidbody instantiatedProjectile = Instantiate(BulletPrefab, barrelEnd.position, barrelEnd.rotation);
 
         instantiatedProjectile.AddForce(barrelEnd.forward *5000);
-        Rigidbody fireEffect = Instantiate(fireEffectPrefab, firebarrelEnd.position, firebarrelEnd.rotation)as Rigidbody;
+        Instantiate(fireEffectPrefab, firebarrelEnd.position, firebarrelEnd.rotation);
         AudioSource.PlayClipAtPoint(gunSound, transform.position);
         gunMagzine++;
 
