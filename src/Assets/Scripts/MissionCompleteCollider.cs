@@ -48,7 +48,7 @@ public class MissionCompleteCollider : MonoBehaviour
 
     void OnTriggerEnter(Collider col)
     {
-        if (col.GetComponent<Collider>().tag == colliderTag) {
+        if (col.tag == colliderTag) {
             gamePlayObject.SetActive(false);
             missionCompleteObject.SetActive(true);
             missionCompleteCamera.SetActive(true);

@@ -38,7 +38,7 @@ public class PlayerHealth : MonoBehaviour {
     }
 
 	void OnTriggerEnter(Collider col){
-		if (col.GetComponent<Collider>().tag == "emebullet"){
+		if (col.tag == "emebullet"){
 			Playerhealth-=.9f;
 			 UpdateHealthbar();
 

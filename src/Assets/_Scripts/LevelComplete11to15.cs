@@ -22,7 +22,7 @@ public class LevelComplete11to15 : MonoBehaviour {
     }
     void OnTriggerEnter(Collider col)
     {
-        if (col.GetComponent<Collider>().tag == "car")
+        if (col.tag == "car")
         {
             if (PlayerPrefs.GetInt("Level11") == 0)
             {

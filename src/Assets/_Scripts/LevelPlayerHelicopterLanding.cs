@@ -21,7 +21,7 @@ public class LevelPlayerHelicopterLanding : MonoBehaviour {
 	}
 	void OnTriggerEnter ( Collider col )
 	{
-	if (col.GetComponent<Collider>().tag == colliderTag)
+	if (col.tag == colliderTag)
 		{
             president.SetActive(false);
             playerHelicopter.GetComponent<Animation>().CrossFade("GroundAnimation");
