@@ -56,7 +56,7 @@ public class PlayerHealth : MonoBehaviour {
          wayPointDisable.SetActive(false);
 
 		GameOverScreen.SetActive(true);
-        Carsoff.gameObject.SetActive(false);
+        Carsoff.SetActive(false);
 		_Pause();
     }
 

@@ -75,10 +75,10 @@ public class RocketSoldierdie : MonoBehaviour
 
                 healthDisapper.SetActive(false);
                 Soldier.GetComponent<Animation>().Play("MRG_Daying_on_belt");
-                Blood.gameObject.SetActive(true);
+                Blood.SetActive(true);
                 StartCoroutine(SoldierDisappear());
 
-                Fire.gameObject.SetActive(false);
+                Fire.SetActive(false);
                 Debug.Log("Hit");
             }
 
@@ -93,7 +93,7 @@ public class RocketSoldierdie : MonoBehaviour
     {
         yield return new WaitForSeconds(2f);
 
-        CompleteSoldier.gameObject.SetActive(false);
+        CompleteSoldier.SetActive(false);
         KillCount.kill += 1;
         KillCount.score += 22;
         SetCountText();
@@ -118,7 +118,7 @@ public class RocketSoldierdie : MonoBehaviour
         {
 
             allactive.GetComponent<Animation>().Play("MRG_Fire_standing");
-            gunactive.gameObject.SetActive(true);
+            gunactive.SetActive(true);
 
             AudioSource.PlayClipAtPoint(RocketFireSound, transform.position);
 
@@ -133,9 +133,9 @@ public class RocketSoldierdie : MonoBehaviour
 
         Debug.Log("wait");
         AudioSource.PlayClipAtPoint(RocketHitSound, transform.position);
-        gunactive.gameObject.SetActive(false);
+        gunactive.SetActive(false);
 
-        gunactive.gameObject.SetActive(false);
+        gunactive.SetActive(false);
 
         StartCoroutine(RocketSoliderReload(1.5f));
 
@@ -147,7 +147,7 @@ public class RocketSoldierdie : MonoBehaviour
         yield return new WaitForSeconds(waitTime);
         Debug.Log("reload");
         allactive.GetComponent<Animation>().Play("MRG_Reload_standing");
-        gunactive.gameObject.SetActive(true);
+        gunactive.SetActive(true);
 
 
         StartCoroutine(RocketSoliderFiring(2));

@@ -65,10 +65,10 @@ public class Soldierdie : MonoBehaviour
         if (collision.gameObject.tag == "Target" && !checksoilderdie)
         {
             allactive.GetComponent<Animation>().Play("Fire_standing");
-			gunactive.gameObject.SetActive(true);
+			gunactive.SetActive(true);
 
 			allactive.GetComponent<Animation>().Play("Fire_standing");
-			gunactive.gameObject.SetActive(true);
+			gunactive.SetActive(true);
 
 			Debug.Log("Active");
 
@@ -83,9 +83,9 @@ checksoilderdie = true;
 
         healthDisapper.SetActive(false);
         Soldier.GetComponent<Animation>().Play("Daying_on_belt");
-        Blood.gameObject.SetActive(true);
+        Blood.SetActive(true);
         StartCoroutine(SoldierDisappear());
-        Fire.gameObject.SetActive(false);
+        Fire.SetActive(false);
         Debug.Log("Hit");
     }
 	 
@@ -94,7 +94,7 @@ checksoilderdie = true;
     {
         yield return new WaitForSeconds(3f);
 
-        CompleteSoldier.gameObject.SetActive(false);
+        CompleteSoldier.SetActive(false);
         KillCount.kill += 1;
         KillCount.score += 22;
         SetCountText();
