@@ -135,8 +135,6 @@ public class RocketSoldierdie : MonoBehaviour
         AudioSource.PlayClipAtPoint(RocketHitSound, transform.position);
         gunactive.SetActive(false);
 
-        gunactive.SetActive(false);
-
         StartCoroutine(RocketSoliderReload(1.5f));
 
     }

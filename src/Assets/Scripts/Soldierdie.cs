@@ -67,9 +67,6 @@ public class Soldierdie : MonoBehaviour
             allactive.GetComponent<Animation>().Play("Fire_standing");
 			gunactive.SetActive(true);
 
-			allactive.GetComponent<Animation>().Play("Fire_standing");
-			gunactive.SetActive(true);
-
 			Debug.Log("Active");
 
 
